@@ -113,8 +113,6 @@ public static class Host {
 			case "speed":
 				InGameCarChooser.selectedCar.rigidbody.velocity = new Vector3(0, 0, float.Parse(w[++i]));
 				break;
-			default:
-				throw new ArgumentException("unknown input: " + w[i]);
 			}
 		}
 		Input.touches = touches.ToArray();
