@@ -17,7 +17,7 @@ public static class Host {
 		while ((line = Console.ReadLine()) != null)
 			Console.WriteLine(Frame(line));
 		Console.WriteLine(string.Join(" ", Enumerable.Range(1, 20).Select(i => "Level_" + i)
-			.Concat(Enumerable.Range(1, 8).Select(i => "" + i)).Append("controllerSet")
+			.Concat(Enumerable.Range(1, 8).Select(i => "" + i)).Append("Language")
 			.Select(key => key + "=" + PlayerPrefs.GetInt(key))));
 	}
 

@@ -3,16 +3,16 @@ using UnityEngine;
 public class LanguageChange : MonoBehaviour {
 	
 	/// <summary>
-	/// Both buttons store controllerSet (0 or 1), not the Language key, then open scene 24.
+	/// Both buttons store the Language key LanguageChanger reads (English 1, Turkish 0), then open scene 24.
 	/// </summary>
 	public void LanguageClickEnglish () {
-		PlayerPrefs.SetInt ("controllerSet", 0);
+		PlayerPrefs.SetInt ("Language", 1);
 		Application.LoadLevel (24);
 	}
 
 
 	public void LanguageClickTurkish () {
-		PlayerPrefs.SetInt ("controllerSet", 1);
+		PlayerPrefs.SetInt ("Language", 0);
 		Application.LoadLevel (24);
 	}
 

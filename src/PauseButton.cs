@@ -8,6 +8,7 @@ public class PauseButton : MonoBehaviour {
 
 	void Start () {
 		panel = pausePanel;
+		_pauseStatus = false; // static, so a loaded level starts unpaused
 		gameObject.GetComponent<Button>().onClick.AddListener (() => {
 			keyPause();
 		});

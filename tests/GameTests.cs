@@ -108,7 +108,9 @@ public class GameTests {
 		Host.Load();
 		Run("", "click PauseButton", "click TekrarDene");
 		Assert.Equal((2, true, 1f), (Application.loadedLevel, Application.isLoadingLevel, Time.timeScale));
-		Run("click Cikis");
+		Drive(); // the reloaded level
+		Assert.NotEmpty(GUI.drawn);
+		Run("click PauseButton", "click Cikis");
 		Assert.Equal((1, true), (Application.loadedLevel, Application.quit));
 		Application.loadedLevel = 2;
 		Run("click AnaMenu", "click AnaMenu");
@@ -156,13 +158,16 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void LanguageButtonsStoreTheControllerSet () {
-		Host.Load();
-		Run("", "click Turkish");
-		Assert.Equal((1, 24), (PlayerPrefs.GetInt("controllerSet"), Application.loadedLevel));
+	public void LanguageButtonsApplyTheChosenLanguage () {
 		Host.Load();
 		Run("", "click English");
-		Assert.Equal((0, 24), (PlayerPrefs.GetInt("controllerSet"), Application.loadedLevel));
+		Assert.Equal(24, Application.loadedLevel);
+		Host.Load();
+		Run("", "click Turkish");
+		Assert.Equal("Park the car", Find("Title").GetComponent<Text>().text);
+		Host.Load();
+		Run("");
+		Assert.Equal("Arabayi park et", Find("Title").GetComponent<Text>().text);
 	}
 
 	[Fact]
