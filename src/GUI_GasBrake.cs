@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Touch controls for the selected car: gas, brake and a two-state forward/reverse gear button,

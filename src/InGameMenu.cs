@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.IO.Ports;
 using GoogleMobileAds.Api;
 
 public class InGameMenu : MonoBehaviour
